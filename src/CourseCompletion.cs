@@ -40,9 +40,7 @@ public class CourseCompletion : MonoBehaviour
     void Start()
     {
         numOfClearedWords = savClearedWords.Count; // total numof cleared words
-        // The word total is fixed here and TotalNumOFWords is not called. Example: 574 cleared
-        // words gives 574 / 28687 = 0.02, which shows as "2.00% Completed".
-        totalNumOfWords = 28687;
+        TotalNumOFWords();
         var percentageNumium = ((float) numOfClearedWords / (float) totalNumOfWords) * 100;
         // fillAmount takes a 0 to 1 fraction, so the ratio is used without the * 100 scaling.
         coursefill.GetComponent<Image>().fillAmount = ((float) numOfClearedWords / (float) totalNumOfWords);

@@ -20,7 +20,7 @@ public class DefinitionController : MonoBehaviour {
     /// <summary>
     /// caaled when submit button is pressed
     /// </summary>
-    private void InputSubmitCallBack() {
+    public void InputSubmitCallBack() {
         // Input is trimmed and lower-cased so the lookup matches keys whatever the case or spacing
         // typed.
         string userInput = inputF.text.ToString().Trim().ToLower();

@@ -40,8 +40,6 @@ public class OnSubmit : MonoBehaviour
     {
         Text gettext = relatedTerm.GetComponent<Text>();
         var textString = (gettext.text).ToString().Trim().ToLower();
-        // Cleared first so related terms from an earlier lookup do not carry over.
-        didumean.Clear();
         GetDefinition(textString);
         GetRelatedTerms(textString);
 
@@ -53,6 +51,8 @@ public class OnSubmit : MonoBehaviour
     /// </summary>
     public void GetRelatedTerms(string term)
     {
+        // Cleared first so related terms from an earlier lookup do not carry over.
+        didumean.Clear();
         Dictionary<string, string> d_eng;
         string[] term_arr = term.Split(' ');
         // Only one of the five dictionaries is searched, picked at random, so related terms can

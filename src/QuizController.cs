@@ -268,16 +268,15 @@ public class QuizController : MonoBehaviour
         ResetTrivia();
         multiChoice = new List<string>();
         selDict = GetARnadomTriviaDict();
-        // Random.Range(int,int) excludes the upper bound, so the last entry of the chosen
-        // dictionary is never picked as the question.
-        int _randomQuestionIndex = UnityEngine.Random.Range(0, selDict.Count - 1);
+        // Random.Range(int,int) excludes the upper bound, so the count itself reaches the last entry.
+        int _randomQuestionIndex = UnityEngine.Random.Range(0, selDict.Count);
         string _selQuestion = selDict.ElementAt(_randomQuestionIndex).Key;
         // Rerolls both the dictionary and the index until a word not yet cleared is found. If
         // every reachable word is cleared, this loop does not end.
         while (CourseCompletion.savClearedWords.Contains(_selQuestion))
         {
             selDict = GetARnadomTriviaDict();
-            _randomQuestionIndex = UnityEngine.Random.Range(0, selDict.Count - 1);
+            _randomQuestionIndex = UnityEngine.Random.Range(0, selDict.Count);
             _selQuestion = selDict.ElementAt(_randomQuestionIndex).Key;
         }
         // The definition is read from the same dictionary and index as the key, so question and
@@ -324,7 +323,7 @@ public class QuizController : MonoBehaviour
         while (multiChoice.Count < 5)
         {
             Dictionary<string, string> _tempDict = GetARnadomTriviaDict();
-            int _randomNum = UnityEngine.Random.Range(0, _tempDict.Count - 1);
+            int _randomNum = UnityEngine.Random.Range(0, _tempDict.Count);
             string _tempKey = _tempDict.ElementAt(_randomNum).Key;
             if (!multiChoice.Contains(_tempKey) && _tempKey.Length == _selQuestion.Length)
             {
@@ -333,10 +332,9 @@ public class QuizController : MonoBehaviour
         }
 
         multiChoice.RemoveAt(0);
-        // The correct key is re-inserted at a random slot after removing it from index 0.
-        // Random.Range(int,int) excludes its upper bound, so with four entries left the index is 0
-        // to 2 and slot 3 never holds the answer.
-        multiChoice.Insert(UnityEngine.Random.Range(0, multiChoice.Count() - 1), selDict.ElementAt(_randomQuestionIndex).Key);
+        // The correct key is re-inserted at a random slot after removing it from index 0; with four
+        // entries left the index is 0 to 3, so any of the four choices can hold the answer.
+        multiChoice.Insert(UnityEngine.Random.Range(0, multiChoice.Count()), selDict.ElementAt(_randomQuestionIndex).Key);
 
         //Reqd Question and multiple choice
         StartCoroutine(ReqdQuestions(_questionString));
@@ -679,7 +677,7 @@ public class QuizController : MonoBehaviour
             fullscore = 0;
 
         }
-        else if (!_showAns.Equals(_question.text) && _controlTxt.color != Color.red)
+        else if (!_showAns.Equals(_question.text) && _controlTxt.color != _red)
         {
 
             _nostar++;
