@@ -62,7 +62,7 @@ public partial class NewDictionary : MonoBehaviour
         definitions.Add("portal system", "A set of blood vessels that carries blood from one capillary bed to another, such as from the gut to the liver.");
         definitions.Add("red blood cell", "A blood cell without a nucleus that carries oxygen bound to haemoglobin.");
         definitions.Add("photosynthesis", "The process by which plants use light energy to make glucose and oxygen from carbon dioxide and water.");
-        definitions.Add("plasma membrane", "Another name for the cell membrane, the boundary of lipids and proteins around the cytoplasm.");
+        definitions.Add("pituitary gland", "A small gland at the base of the brain that releases hormones controlling many other glands.");
         definitions.Add("prokaryotic cell", "A cell without a nucleus or membrane-bound organelles, such as a bacterium.");
         definitions.Add("pollen tube", "The tube that grows from a pollen grain down the style to carry the male gamete to the ovule.");
         return definitions;

@@ -29,7 +29,7 @@ public partial class a_dictionary : MonoBehaviour {
     public Dictionary<string, string> One_Dictionary() {
         Dictionary<string, string> triviaDictionary = new Dictionary<string, string>();
         triviaDictionary.Add("cell wall", "Rigid outer layer that supports plant cells");
-        triviaDictionary.Add("blood cell", "Any cell carried in the blood");
+        triviaDictionary.Add("blood cell", "Name for any red or white cell of the blood");
         triviaDictionary.Add("body system", "Group of organs with one main job in the body");
         triviaDictionary.Add("cell membrane", "Layer that controls what enters and leaves a cell");
         triviaDictionary.Add("blood pressure", "Force of blood pushing on artery walls");
@@ -73,7 +73,7 @@ public partial class a_dictionary : MonoBehaviour {
         triviaDictionary.Add("portal system", "Vessels joining one capillary bed to another");
         triviaDictionary.Add("red blood cell", "Blood cell that carries oxygen");
         triviaDictionary.Add("photosynthesis", "Making glucose from light, carbon dioxide and water");
-        triviaDictionary.Add("plasma membrane", "Another name for the cell membrane");
+        triviaDictionary.Add("pituitary gland", "Gland at the base of the brain that controls other glands");
         triviaDictionary.Add("prokaryotic cell", "Cell with no nucleus, such as a bacterium");
         triviaDictionary.Add("pollen tube", "Tube that carries the male gamete to the ovule");
         return triviaDictionary;
