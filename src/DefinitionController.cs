@@ -9,12 +9,16 @@ public class DefinitionController : MonoBehaviour {
     public Text termOfTheDayDef;
 
     /// <summary>
-    /// The listener is added each time the object is enabled and never removed, so enabling it
-    /// several times runs the callback more than once per change.
+    /// The listener is added each time the object is enabled and removed when it is disabled, so
+    /// the callback runs once per change.
     /// </summary>
     private void OnEnable() {
         inputF.onValueChanged.AddListener(delegate { inputChangedCallBack(); });
         TermOfTheDay();
+    }
+
+    private void OnDisable() {
+        inputF.onValueChanged.RemoveAllListeners();
     }
 
     /// <summary>

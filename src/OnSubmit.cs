@@ -79,7 +79,11 @@ public class OnSubmit : MonoBehaviour
 
         int gt = 3;
 
-        // With no matches the labels keep their previous text.
+        // Labels beyond the match count are emptied so no term from an earlier lookup stays shown.
+        for (int i = didumean.Count; i < diduMeanObjs.Length; i++)
+        {
+            diduMeanObjs[i].GetComponent<Text>().text = string.Empty;
+        }
         if (didumean.Count == 0) { }
         else
         {
@@ -249,13 +253,17 @@ public class OnSubmit : MonoBehaviour
                     results.Add(key);
             }
         }
-        // Only the first matches are shown; slots beyond the result count are left as they were.
+        // Only the first matches are shown; slots beyond the result count are hidden.
         int gt = 3;
         if (results.Count < 3) { gt = results.Count; }
         for (int i = 0; i < gt; i++)
         {
             relatimeRealted[i].SetActive(true);
             relatimeRealted[i].GetComponentInChildren<Text>().text = results[i];
+        }
+        for (int i = gt; i < relatimeRealted.Length; i++)
+        {
+            relatimeRealted[i].SetActive(false);
         }
 
     }

@@ -271,9 +271,11 @@ public class QuizController : MonoBehaviour
         // Random.Range(int,int) excludes the upper bound, so the count itself reaches the last entry.
         int _randomQuestionIndex = UnityEngine.Random.Range(0, selDict.Count);
         string _selQuestion = selDict.ElementAt(_randomQuestionIndex).Key;
-        // Rerolls both the dictionary and the index until a word not yet cleared is found. If
-        // every reachable word is cleared, this loop does not end.
-        while (CourseCompletion.savClearedWords.Contains(_selQuestion))
+        List<string> _allKeys = Enumerable.Range(0, 5).SelectMany(c => IterateThruEachDict(c).Keys).ToList();
+        // Rerolls both the dictionary and the index until a word not yet cleared is found; once
+        // every word is cleared, cleared words are asked again.
+        bool _allCleared = _allKeys.All(CourseCompletion.savClearedWords.Contains);
+        while (!_allCleared && CourseCompletion.savClearedWords.Contains(_selQuestion))
         {
             selDict = GetARnadomTriviaDict();
             _randomQuestionIndex = UnityEngine.Random.Range(0, selDict.Count);
@@ -318,14 +320,15 @@ public class QuizController : MonoBehaviour
         {
             CheckEndSubStringMatch(_selQuestion, 4);
         }
-        // Keeps drawing random keys of the same length as the question until five entries exist.
-        // This loop does not end if too few keys of that length exist across the dictionaries.
+        // Keeps drawing random keys of the same length as the question until five entries exist;
+        // if too few keys of that length are left, keys of any length are taken.
+        bool _anyLength = _allKeys.Count(k => k.Length == _selQuestion.Length && !multiChoice.Contains(k)) < 5 - multiChoice.Count;
         while (multiChoice.Count < 5)
         {
             Dictionary<string, string> _tempDict = GetARnadomTriviaDict();
             int _randomNum = UnityEngine.Random.Range(0, _tempDict.Count);
             string _tempKey = _tempDict.ElementAt(_randomNum).Key;
-            if (!multiChoice.Contains(_tempKey) && _tempKey.Length == _selQuestion.Length)
+            if (!multiChoice.Contains(_tempKey) && (_anyLength || _tempKey.Length == _selQuestion.Length))
             {
                 multiChoice.Add(_tempKey);
             }
@@ -626,7 +629,10 @@ public class QuizController : MonoBehaviour
                 _fillamntwhite += 0.2f;
                 // Only answers right on the first try are saved as cleared, so they are skipped by
                 // the question picker.
-                CourseCompletion.savClearedWords.Add(_controlTxt.text.ToLower());
+                if (!CourseCompletion.savClearedWords.Contains(_controlTxt.text.ToLower()))
+                {
+                    CourseCompletion.savClearedWords.Add(_controlTxt.text.ToLower());
+                }
                 Savemanager.SavePlayer();
                 // White fill is clamped to 1; five steps of 0.2 reach the cap.
                 if (_fillamntwhite > 1)
@@ -828,9 +834,16 @@ public static class Savemanager
             BinaryFormatter Formatter = new BinaryFormatter();
             Formatter.Binder = new SaveDataBinder();
             FileStream file = new FileStream(Application.persistentDataPath + "/saveg.md", FileMode.Open);
-            PlayerData data = Formatter.Deserialize(file) as PlayerData;
-
-            file.Close();
+            PlayerData data;
+            try
+            {
+                data = Formatter.Deserialize(file) as PlayerData;
+            }
+            finally
+            {
+                // Closed even when the file fails to load, so it is not left open.
+                file.Close();
+            }
             Debug.Log("local file loaded");
             return data;
         }
@@ -847,9 +860,15 @@ public static class Savemanager
             BinaryFormatter Formatter = new BinaryFormatter();
             Formatter.Binder = new SaveDataBinder();
             FileStream file = new FileStream(Application.persistentDataPath + "/wordArcade.sd", FileMode.Open);
-            WordDictData data = Formatter.Deserialize(file) as WordDictData;
-
-            file.Close();
+            WordDictData data;
+            try
+            {
+                data = Formatter.Deserialize(file) as WordDictData;
+            }
+            finally
+            {
+                file.Close();
+            }
 
             return data;
         }

@@ -47,6 +47,7 @@ namespace UnityEngine.UI
         {
             event Action<string> calls;
             public void AddListener(Action<string> call) { calls += call; }
+            public void RemoveAllListeners() { calls = null; }
             internal void Invoke(string value) { if (calls != null) calls(value); }
         }
     }

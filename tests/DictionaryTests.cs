@@ -31,6 +31,7 @@ public class DictionaryTests : GameTest
         Program.Start();
         Program.Tap("type sk");
         Assert.Equal("skeletal system", TextOf("Suggestion1"));
+        Assert.False(Named("Suggestion2").activeSelf || Named("Suggestion3").activeSelf);
 
         Program.Tap("OnRealTimeRelatedTermClick Suggestion1");
         Program.Tap("type ce");
@@ -57,6 +58,10 @@ public class DictionaryTests : GameTest
 
         Program.Tap("Getdef Related1");
         Assert.Equal(related + ": " + Definition(related), TextOf("Result"));
+
+        Program.Tap("type ecosystem");
+        Program.Tap("InputSubmitCallBack");
+        Assert.Equal(new[] { "", "", "" }, new[] { TextOf("Related1"), TextOf("Related2"), TextOf("Related3") });
     }
 
     [Fact]

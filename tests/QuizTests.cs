@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -71,7 +72,7 @@ public class QuizTests : GameTest
     }
 
     [Fact]
-    public void SavedClearedTermsShowAsCompletionAndAreNotAskedAgain()
+    public void SavedClearedTermsShowAsCompletionAndAreNotAskedAgainUntilAllAreCleared()
     {
         CourseCompletion.savClearedWords = Terms().Where(t => t != "cell wall").ToList();
         Savemanager.SavePlayer();
@@ -79,5 +80,10 @@ public class QuizTests : GameTest
         Assert.Equal("97.56% Completed", TextOf("CourseFill"));
         Assert.Equal(40f / 41, Fill("CourseFill"), 3);
         Assert.Equal(Clue("cell wall"), TextOf("Question"));
+
+        Program.Tap("IstheAnsCorrect " + RightChoice());
+        Assert.True(Task.Run(() => Program.Tap("SetupTrivia")).Wait(10000), "no new question once every term is cleared");
+        Program.Tap("IstheAnsCorrect " + RightChoice());
+        Assert.Equal(Terms().Count(), Savemanager.LoadPLayer().clearedWords.Count);
     }
 }
