@@ -12,7 +12,7 @@ public class AdsController : MonoBehaviour
         // is initialized last.
         InitiateAdmob();
         RequestBannerTop();
-        RequestBannerBOttom();
+        RequestBannerBottom();
         AppLovin.Initialize();
     }
    
@@ -30,7 +30,7 @@ public class AdsController : MonoBehaviour
         bannerTop.Show();
    }
 
-    private void RequestBannerBOttom() {
+    private void RequestBannerBottom() {
         string adUnitId = "YOUR_BOTTOM_BANNER_AD_UNIT_ID";
 
         BannerView bannerBottom = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);

@@ -21,7 +21,7 @@ public class CourseCompletion : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        saveData = Savemanager.LoadPLayer();
+        saveData = Savemanager.LoadPlayer();
 
         if (saveData == null)
         {
@@ -40,14 +40,14 @@ public class CourseCompletion : MonoBehaviour
     void Start()
     {
         numOfClearedWords = savClearedWords.Count; // total numof cleared words
-        TotalNumOFWords();
-        var percentageNumium = ((float) numOfClearedWords / (float) totalNumOfWords) * 100;
+        TotalNumOfWords();
+        var percentage = ((float) numOfClearedWords / (float) totalNumOfWords) * 100;
         // fillAmount takes a 0 to 1 fraction, so the ratio is used without the * 100 scaling.
         coursefill.GetComponent<Image>().fillAmount = ((float) numOfClearedWords / (float) totalNumOfWords);
-        coursefill.GetComponentInChildren<Text>().text = percentageNumium.ToString("0.00") + "% Completed";
+        coursefill.GetComponentInChildren<Text>().text = percentage.ToString("0.00") + "% Completed";
     }
 
-    private void TotalNumOFWords()
+    private void TotalNumOfWords()
     {
         totalNumOfWords = a_dictionary.triviaDictionary.One_Dictionary().Count +
                                  a_dictionary.triviaDictionary.Two_Dictionary().Count +

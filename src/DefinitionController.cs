@@ -48,7 +48,7 @@ public class DefinitionController : MonoBehaviour {
     }
 
     private void TermOfTheDay() {
-        Dictionary<string, string> randomDict = OnSubmit.onSubmitScript.GetArAndomDict(); // get random dictionary
+        Dictionary<string, string> randomDict = OnSubmit.onSubmitScript.GetRandomDict(); // get random dictionary
 
         // Random.Range with int arguments excludes the max, so the index stays in range; an empty
         // dictionary throws at ElementAt.

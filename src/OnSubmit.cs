@@ -57,7 +57,7 @@ public class OnSubmit : MonoBehaviour
         string[] term_arr = term.Split(' ');
         // Only one of the five dictionaries is searched, picked at random, so related terms can
         // differ between calls for the same term.
-        d_eng = GetArAndomDict();
+        d_eng = GetRandomDict();
 
         foreach (var pair in d_eng)
         {
@@ -100,38 +100,38 @@ public class OnSubmit : MonoBehaviour
     }
 
 
-    public Dictionary<string, string> GetArAndomDict() {
+    public Dictionary<string, string> GetRandomDict() {
 
         
-        Dictionary<string, string> d_ramdon;
+        Dictionary<string, string> d_random;
         // The int overload excludes the upper bound, giving 0 to 4, so the final else is never
         // reached.
         int random_dict = Random.Range(0, 5);
         if (random_dict == 0)
         {
-            d_ramdon = NewDictionary.definitionDict.One_Dictionary();
+            d_random = NewDictionary.definitionDict.One_Dictionary();
         }
         else if (random_dict == 1)
         {
-            d_ramdon = NewDictionary.definitionDict.Two_Dictionary();
+            d_random = NewDictionary.definitionDict.Two_Dictionary();
         }
         else if (random_dict == 2)
         {
-            d_ramdon = NewDictionary.definitionDict.Three_Dictionary();
+            d_random = NewDictionary.definitionDict.Three_Dictionary();
         }
         else if (random_dict == 3)
         {
-            d_ramdon = NewDictionary.definitionDict.Four_Dictionary();
+            d_random = NewDictionary.definitionDict.Four_Dictionary();
         }
         else if (random_dict == 4)
         {
-            d_ramdon = NewDictionary.definitionDict.Five_Dictionary();
+            d_random = NewDictionary.definitionDict.Five_Dictionary();
         }
         else
         {
-            d_ramdon = new Dictionary<string, string>();
+            d_random = new Dictionary<string, string>();
         }
-        return d_ramdon;
+        return d_random;
     }
 
     /// <summary>

@@ -52,7 +52,7 @@ public class QuizController : MonoBehaviour
         SetupTrivia();
     }
 
-    void AdjustMchiceContainerPos()
+    void AdjustMChoiceContainerPos()
     {
         float _questionPosY = question.GetComponent<RectTransform>().localPosition.y;
         float _questionHeight = question.GetComponent<RectTransform>().rect.height;
@@ -188,7 +188,7 @@ public class QuizController : MonoBehaviour
         {
             // Takes the first ssNum characters; 6, then 5, then 4 are tried so closer prefixes
             // fill the list first.
-            string _selQuestionSusbstr = selQuestion.Substring(0, ssNum);
+            string _selQuestionSubstr = selQuestion.Substring(0, ssNum);
             for (int c = 0; c < 5; c++)
             {
                 foreach (var x in IterateThruEachDict(c))
@@ -197,7 +197,7 @@ public class QuizController : MonoBehaviour
                     string _selQuestion = x.Key;
                     List<string> _keyStrings = _selQuestion.Split(' ').ToList();
                     if (!multiChoice.Contains(_selQuestion) && _selQuestion.Length >= ssNum
-                        && _selQuestion.StartsWith(_selQuestionSusbstr))
+                        && _selQuestion.StartsWith(_selQuestionSubstr))
                     {
                         multiChoice.Add(_selQuestion);
                     }
@@ -212,7 +212,7 @@ public class QuizController : MonoBehaviour
         {
             // Takes the last ssNum characters and matches keys having any word that ends with
             // them.
-            string _selQuestionSusbstr = selQuestion.Substring(selQuestion.Length - ssNum, ssNum);
+            string _selQuestionSubstr = selQuestion.Substring(selQuestion.Length - ssNum, ssNum);
             for (int c = 0; c < 5; c++)
             {
                 foreach (var x in IterateThruEachDict(c))
@@ -223,7 +223,7 @@ public class QuizController : MonoBehaviour
                     for (int i = 0; i < _keyStrings.Count(); i++)
                     {
                         if (!multiChoice.Contains(_selQuestion) && _keyStrings[i].Length >= ssNum
-                        && _keyStrings[i].EndsWith(_selQuestionSusbstr))
+                        && _keyStrings[i].EndsWith(_selQuestionSubstr))
                         {
                             multiChoice.Add(_selQuestion);
                         }
@@ -267,7 +267,7 @@ public class QuizController : MonoBehaviour
     {
         ResetTrivia();
         multiChoice = new List<string>();
-        selDict = GetARnadomTriviaDict();
+        selDict = GetRandomTriviaDict();
         // Random.Range(int,int) excludes the upper bound, so the count itself reaches the last entry.
         int _randomQuestionIndex = UnityEngine.Random.Range(0, selDict.Count);
         string _selQuestion = selDict.ElementAt(_randomQuestionIndex).Key;
@@ -277,7 +277,7 @@ public class QuizController : MonoBehaviour
         bool _allCleared = _allKeys.All(CourseCompletion.savClearedWords.Contains);
         while (!_allCleared && CourseCompletion.savClearedWords.Contains(_selQuestion))
         {
-            selDict = GetARnadomTriviaDict();
+            selDict = GetRandomTriviaDict();
             _randomQuestionIndex = UnityEngine.Random.Range(0, selDict.Count);
             _selQuestion = selDict.ElementAt(_randomQuestionIndex).Key;
         }
@@ -325,7 +325,7 @@ public class QuizController : MonoBehaviour
         bool _anyLength = _allKeys.Count(k => k.Length == _selQuestion.Length && !multiChoice.Contains(k)) < 5 - multiChoice.Count;
         while (multiChoice.Count < 5)
         {
-            Dictionary<string, string> _tempDict = GetARnadomTriviaDict();
+            Dictionary<string, string> _tempDict = GetRandomTriviaDict();
             int _randomNum = UnityEngine.Random.Range(0, _tempDict.Count);
             string _tempKey = _tempDict.ElementAt(_randomNum).Key;
             if (!multiChoice.Contains(_tempKey) && (_anyLength || _tempKey.Length == _selQuestion.Length))
@@ -339,8 +339,8 @@ public class QuizController : MonoBehaviour
         // entries left the index is 0 to 3, so any of the four choices can hold the answer.
         multiChoice.Insert(UnityEngine.Random.Range(0, multiChoice.Count()), selDict.ElementAt(_randomQuestionIndex).Key);
 
-        //Reqd Question and multiple choice
-        StartCoroutine(ReqdQuestions(_questionString));
+        //Read Question and multiple choice
+        StartCoroutine(ReadQuestions(_questionString));
         hasTriviaSetUp = true;
         loadingTrivia.SetActive(false);
         yield return null;
@@ -354,7 +354,7 @@ public class QuizController : MonoBehaviour
         StartCoroutine(MakeTrivia());
     }
 
-    IEnumerator ReqdQuestions(string questionString)
+    IEnumerator ReadQuestions(string questionString)
     {
         string newStr = string.Empty;
         Text _question = question.GetComponent<Text>();
@@ -372,7 +372,7 @@ public class QuizController : MonoBehaviour
 
         // The choices are placed under the question only after the full text is shown, since the
         // box height depends on the wrapped text.
-        AdjustMchiceContainerPos();
+        AdjustMChoiceContainerPos();
         yield return StartCoroutine(ShowMChoice());
     }
 
@@ -412,7 +412,7 @@ public class QuizController : MonoBehaviour
         return dupFreeData;
     }
 
-    public Dictionary<string, string> GetARnadomTriviaDict()
+    public Dictionary<string, string> GetRandomTriviaDict()
     {
         // Random.Range(int,int) excludes 5, so the result is 0 to 4 and the empty fallback is
         // unreachable here.
@@ -475,7 +475,7 @@ public class QuizController : MonoBehaviour
     /// Returns the definition of the first of the five dictionaries holding the key; empty
     /// definitions count as missing, and an unknown key yields null from the last TryGetValue.
     /// </summary>
-    string LooKForQuestionAsked(string choiceTxt)
+    string LookForQuestionAsked(string choiceTxt)
     {
         string _tempString = string.Empty;
 
@@ -569,7 +569,7 @@ public class QuizController : MonoBehaviour
         Text _meaning = meaning.GetComponent<Text>();
         Text _question = question.GetComponent<Text>();
         Text _controlTxt = GameObject.Find(name).GetComponentInChildren<Text>();
-        Text _incoortectTxt = incorrect.GetComponent<Text>();
+        Text _incorrectTxt = incorrect.GetComponent<Text>();
         Text _scoresum = scoresum.GetComponent<Text>();
         _fillamntwhite = PlayerPrefs.GetFloat("StarM");
         _fillamntyellow = PlayerPrefs.GetFloat("fillamntyellowM");
@@ -603,7 +603,7 @@ public class QuizController : MonoBehaviour
             fivestarpurple.SetActive(false);
         }
 
-        string _showAns = LooKForQuestionAsked(_controlTxt.text.ToLower());
+        string _showAns = LookForQuestionAsked(_controlTxt.text.ToLower());
         // Compares the stored definition with the typed question text, so the check only passes
         // after the typing coroutine has finished. A blue choice was already scored correct and
         // cannot score again.
@@ -614,9 +614,9 @@ public class QuizController : MonoBehaviour
             _scoreTick.text = "+" + fullscore.ToString();
             _scoreTick.color = Color.blue;
 
-            _incoortectTxt.text = "Correct! Nice job!";
+            _incorrectTxt.text = "Correct! Nice job!";
             _controlTxt.color = Color.blue;
-            _incoortectTxt.color = Color.blue;
+            _incorrectTxt.color = Color.blue;
             _scoresum.text = _score.ToString();
             _meaning.text = string.Empty;
             tickmark.SetActive(true);
@@ -714,14 +714,14 @@ public class QuizController : MonoBehaviour
             {
                 _score -= 15;
                 PlayerPrefs.SetInt("WinstreakM", 0);
-                _incoortectTxt.text = "-15! Incorrect! Please try again!";
+                _incorrectTxt.text = "-15! Incorrect! Please try again!";
 
             }
             else if (fullscore == 30)
             {
                 _score -= 25;
                 PlayerPrefs.SetInt("WinstreakM", 0);
-                _incoortectTxt.text = "-25! Incorrect! Please try again!";
+                _incorrectTxt.text = "-25! Incorrect! Please try again!";
 
 
             }
@@ -729,12 +729,12 @@ public class QuizController : MonoBehaviour
             {
                 _score -= 35;
                 PlayerPrefs.SetInt("WinstreakM", 0);
-                _incoortectTxt.text = "-35! Incorrect! Please try again!";
+                _incorrectTxt.text = "-35! Incorrect! Please try again!";
 
             }
             else
             {
-                _incoortectTxt.text = string.Empty;
+                _incorrectTxt.text = string.Empty;
             }
             // fullscore steps 40, 30, 20, 10 over wrong picks, and the penalty grows 15, 25, 35;
             // from the fourth wrong pick no penalty is taken, though fullscore keeps dropping
@@ -744,12 +744,12 @@ public class QuizController : MonoBehaviour
             _scoresum.text = _score.ToString();
             _controlTxt.color = _red;
             _scoreTick.text = string.Empty;
-            _incoortectTxt.color = _red;
+            _incorrectTxt.color = _red;
             _meaning.text = _controlTxt.text + ": " + GetFullDef(_controlTxt.text.ToLower());
         }
         else
         {
-            _incoortectTxt.text = string.Empty;
+            _incorrectTxt.text = string.Empty;
             _meaning.text = _controlTxt.text + ": " + _showAns;
         }
         // This only resets the local field; the stored StarM value is not touched here.
@@ -827,7 +827,7 @@ public static class Savemanager
         file.Close();
     }
 
-    public static PlayerData LoadPLayer()
+    public static PlayerData LoadPlayer()
     {
         if (File.Exists(Application.persistentDataPath + "/saveg.md"))
         {

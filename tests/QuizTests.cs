@@ -25,7 +25,7 @@ public class QuizTests : GameTest
         Assert.Equal("Correct! Nice job!", TextOf("Verdict"));
         Assert.Equal(0.2f, Fill("WhiteStar"), 3);
         Assert.Equal(1, PlayerPrefs.GetInt("WhiteStarsEarnedM"));
-        Assert.Equal(new[] { TextOf(right).ToLower() }, Savemanager.LoadPLayer().clearedWords);
+        Assert.Equal(new[] { TextOf(right).ToLower() }, Savemanager.LoadPlayer().clearedWords);
     }
 
     [Fact]
@@ -84,6 +84,6 @@ public class QuizTests : GameTest
         Program.Tap("IstheAnsCorrect " + RightChoice());
         Assert.True(Task.Run(() => Program.Tap("SetupTrivia")).Wait(10000), "no new question once every term is cleared");
         Program.Tap("IstheAnsCorrect " + RightChoice());
-        Assert.Equal(Terms().Count(), Savemanager.LoadPLayer().clearedWords.Count);
+        Assert.Equal(Terms().Count(), Savemanager.LoadPlayer().clearedWords.Count);
     }
 }

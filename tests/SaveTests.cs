@@ -14,12 +14,12 @@ public class SaveTests : GameTest
         CourseCompletion.savPurpleStars = 2;
         Savemanager.SavePlayer();
 
-        PlayerData loaded = Savemanager.LoadPLayer();
+        PlayerData loaded = Savemanager.LoadPlayer();
         Assert.Equal(new[] { "cell wall", "stem cell" }, loaded.clearedWords);
         Assert.Equal(2, loaded.purpleStars);
 
         using (FileStream file = File.Create(Path.Combine(Application.persistentDataPath, "saveg.md")))
             new BinaryFormatter().Serialize(file, new Dictionary<string, string>());
-        Assert.Throws<SerializationException>(() => Savemanager.LoadPLayer());
+        Assert.Throws<SerializationException>(() => Savemanager.LoadPlayer());
     }
 }
