@@ -53,13 +53,13 @@ public class OnSubmit : MonoBehaviour
     {
         // Cleared first so related terms from an earlier lookup do not carry over.
         didumean.Clear();
-        Dictionary<string, string> d_eng;
+        Dictionary<string, string> d_random;
         string[] term_arr = term.Split(' ');
         // Only one of the five dictionaries is searched, picked at random, so related terms can
         // differ between calls for the same term.
-        d_eng = GetRandomDict();
+        d_random = GetRandomDict();
 
-        foreach (var pair in d_eng)
+        foreach (var pair in d_random)
         {
 
             for (int ix = 0; ix < term_arr.Length; ix++)
@@ -77,7 +77,7 @@ public class OnSubmit : MonoBehaviour
         Text relatedTermsText1 = didumean1.GetComponent<Text>();
         relatedTermsText1.text = "Related terms..";
 
-        int gt = 3;
+        int shownCount = 3;
 
         // Labels beyond the match count are emptied so no term from an earlier lookup stays shown.
         for (int i = didumean.Count; i < diduMeanObjs.Length; i++)
@@ -88,8 +88,8 @@ public class OnSubmit : MonoBehaviour
         else
         {
             // Caps the shown count at three; diduMeanObjs needs at least that many entries.
-            if (didumean.Count < 3) { gt = didumean.Count; }
-            for (int i = 0; i < gt; i++)
+            if (didumean.Count < 3) { shownCount = didumean.Count; }
+            for (int i = 0; i < shownCount; i++)
             {
                 Text relatedTermsText_new = diduMeanObjs[i].GetComponent<Text>();
                 relatedTermsText_new.text = string.Empty;
@@ -254,14 +254,14 @@ public class OnSubmit : MonoBehaviour
             }
         }
         // Only the first matches are shown; slots beyond the result count are hidden.
-        int gt = 3;
-        if (results.Count < 3) { gt = results.Count; }
-        for (int i = 0; i < gt; i++)
+        int shownCount = 3;
+        if (results.Count < 3) { shownCount = results.Count; }
+        for (int i = 0; i < shownCount; i++)
         {
             relatimeRealted[i].SetActive(true);
             relatimeRealted[i].GetComponentInChildren<Text>().text = results[i];
         }
-        for (int i = gt; i < relatimeRealted.Length; i++)
+        for (int i = shownCount; i < relatimeRealted.Length; i++)
         {
             relatimeRealted[i].SetActive(false);
         }
@@ -273,10 +273,10 @@ public class OnSubmit : MonoBehaviour
     {
         // Runs every frame so the related-terms block sits 10 units below the result text as it
         // grows.
-        float sy = ((srchresult.transform.GetComponent<RectTransform>().localPosition).y);
-        RectTransform newsr = srchresult.transform.GetComponent<RectTransform>();
-        float newh = newsr.rect.height;
-        relatedterms.transform.GetComponent<RectTransform>().localPosition = new Vector2(316, (sy - (newh + 10f)));
+        float resultY = ((srchresult.transform.GetComponent<RectTransform>().localPosition).y);
+        RectTransform resultRect = srchresult.transform.GetComponent<RectTransform>();
+        float resultHeight = resultRect.rect.height;
+        relatedterms.transform.GetComponent<RectTransform>().localPosition = new Vector2(316, (resultY - (resultHeight + 10f)));
     }
 
     public void LoadScene(string sceneName)

@@ -112,15 +112,15 @@ public class QuizController : MonoBehaviour
                 // Stops adding once four entries exist; the break only leaves the inner foreach,
                 // so the outer loop still walks the remaining dictionaries without adding.
                 if (multiChoice.Count() == 4) break;
-                string _selQuestion = x.Key;
-                List<string> _keyStrings = _selQuestion.Split(' ').ToList();
+                string _key = x.Key;
+                List<string> _keyStrings = _key.Split(' ').ToList();
                 for (int i = 0; i < _keyStrings.Count(); i++)
                 {
                     // A key qualifies if any of its words, with a trailing comma removed, appears
                     // among the words of the question key.
-                    if (!multiChoice.Contains(_selQuestion) && _selQuestionsplit.Contains(_keyStrings[i].TrimEnd(',')))
+                    if (!multiChoice.Contains(_key) && _selQuestionsplit.Contains(_keyStrings[i].TrimEnd(',')))
                     {
-                        multiChoice.Add(_selQuestion);
+                        multiChoice.Add(_key);
                     }
                 }
             }
@@ -135,8 +135,8 @@ public class QuizController : MonoBehaviour
             foreach (var x in IterateThruEachDict(c))
             {
                 if (multiChoice.Count() == 4) break;
-                string _selQuestion = x.Key;
-                List<string> _keyStrings = _selQuestion.Split(' ').ToList();
+                string _key = x.Key;
+                List<string> _keyStrings = _key.Split(' ').ToList();
                 if (_selQuestionsplit.Count == _keyStrings.Count || _selQuestionsplit.Count > _keyStrings.Count)
                 {
                     for (int i = 0; i < _keyStrings.Count(); i++)
@@ -144,9 +144,9 @@ public class QuizController : MonoBehaviour
                         // Indexes both word lists with the shorter length, so comparing word by
                         // word never runs past either list; a key is added only if its total
                         // length matches the question and one position holds the same word.
-                        if (!multiChoice.Contains(_selQuestion) && _selQuestion.Length == selQuestion.Length && _selQuestionsplit[i].Equals(_keyStrings[i].TrimEnd(',')))
+                        if (!multiChoice.Contains(_key) && _key.Length == selQuestion.Length && _selQuestionsplit[i].Equals(_keyStrings[i].TrimEnd(',')))
                         {
-                            multiChoice.Add(_selQuestion);
+                            multiChoice.Add(_key);
                         }
                     }
                 }
@@ -154,9 +154,9 @@ public class QuizController : MonoBehaviour
                 {
                     for (int i = 0; i < _selQuestionsplit.Count(); i++)
                     {
-                        if (!multiChoice.Contains(_selQuestion) && _selQuestion.Length == selQuestion.Length && _selQuestionsplit[i].Equals(_keyStrings[i].TrimEnd(',')))
+                        if (!multiChoice.Contains(_key) && _key.Length == selQuestion.Length && _selQuestionsplit[i].Equals(_keyStrings[i].TrimEnd(',')))
                         {
-                            multiChoice.Add(_selQuestion);
+                            multiChoice.Add(_key);
                         }
                     }
                 }
@@ -194,12 +194,12 @@ public class QuizController : MonoBehaviour
                 foreach (var x in IterateThruEachDict(c))
                 {
                     if (multiChoice.Count() == 4) break;
-                    string _selQuestion = x.Key;
-                    List<string> _keyStrings = _selQuestion.Split(' ').ToList();
-                    if (!multiChoice.Contains(_selQuestion) && _selQuestion.Length >= ssNum
-                        && _selQuestion.StartsWith(_selQuestionSubstr))
+                    string _key = x.Key;
+                    List<string> _keyStrings = _key.Split(' ').ToList();
+                    if (!multiChoice.Contains(_key) && _key.Length >= ssNum
+                        && _key.StartsWith(_selQuestionSubstr))
                     {
-                        multiChoice.Add(_selQuestion);
+                        multiChoice.Add(_key);
                     }
                 }
             }
@@ -218,14 +218,14 @@ public class QuizController : MonoBehaviour
                 foreach (var x in IterateThruEachDict(c))
                 {
                     if (multiChoice.Count() == 4) break;
-                    string _selQuestion = x.Key;
-                    List<string> _keyStrings = _selQuestion.Split(' ').ToList();
+                    string _key = x.Key;
+                    List<string> _keyStrings = _key.Split(' ').ToList();
                     for (int i = 0; i < _keyStrings.Count(); i++)
                     {
-                        if (!multiChoice.Contains(_selQuestion) && _keyStrings[i].Length >= ssNum
+                        if (!multiChoice.Contains(_key) && _keyStrings[i].Length >= ssNum
                         && _keyStrings[i].EndsWith(_selQuestionSubstr))
                         {
-                            multiChoice.Add(_selQuestion);
+                            multiChoice.Add(_key);
                         }
                     }
                 }
