@@ -41,9 +41,9 @@ public class CourseCompletion : MonoBehaviour
     {
         numOfClearedWords = savClearedWords.Count; // total numof cleared words
         TotalNumOfWords();
-        var percentage = ((float) numOfClearedWords / (float) totalNumOfWords) * 100;
+        var percentage = ((float) numOfClearedWords / totalNumOfWords) * 100;
         // fillAmount takes a 0 to 1 fraction, so the ratio is used without the * 100 scaling.
-        coursefill.GetComponent<Image>().fillAmount = ((float) numOfClearedWords / (float) totalNumOfWords);
+        coursefill.GetComponent<Image>().fillAmount = ((float) numOfClearedWords / totalNumOfWords);
         coursefill.GetComponentInChildren<Text>().text = percentage.ToString("0.00") + "% Completed";
     }
 

@@ -27,7 +27,7 @@ public class DefinitionController : MonoBehaviour {
     public void InputSubmitCallBack() {
         // Input is trimmed and lower-cased so the lookup matches keys whatever the case or spacing
         // typed.
-        string userInput = inputF.text.ToString().Trim().ToLower();
+        string userInput = inputF.text.Trim().ToLower();
         // get the definition from this word
         OnSubmit.onSubmitScript.GetDefinition(userInput);
         OnSubmit.onSubmitScript.GetRelatedTerms(userInput);
@@ -41,7 +41,7 @@ public class DefinitionController : MonoBehaviour {
         // search.
         if (inputF.isFocused) {
 
-            string userInput = inputF.text.ToString().Trim().ToLower();
+            string userInput = inputF.text.Trim().ToLower();
 
             OnSubmit.onSubmitScript.RealTimeInputWords(userInput);
         } 
@@ -63,7 +63,7 @@ public class DefinitionController : MonoBehaviour {
 
     public void OnRealTimeRelatedTermClick(GameObject mTerm) {
 
-        string userInput = mTerm.GetComponent<Text>().text.ToString().Trim().ToLower();
+        string userInput = mTerm.GetComponent<Text>().text.Trim().ToLower();
 
         OnSubmit.onSubmitScript.GetDefinition(userInput);
         OnSubmit.onSubmitScript.GetRelatedTerms(userInput);

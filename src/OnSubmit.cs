@@ -39,7 +39,7 @@ public class OnSubmit : MonoBehaviour
     public void Getdef(GameObject relatedTerm)
     {
         Text gettext = relatedTerm.GetComponent<Text>();
-        var textString = (gettext.text).ToString().Trim().ToLower();
+        var textString = gettext.text.Trim().ToLower();
         GetDefinition(textString);
         GetRelatedTerms(textString);
 
@@ -88,12 +88,11 @@ public class OnSubmit : MonoBehaviour
         else
         {
             // Caps the shown count at three; diduMeanObjs needs at least that many entries.
-            if (didumean.Count < 3) { shownCount = didumean.Count; }
+            if (didumean.Count < shownCount) { shownCount = didumean.Count; }
             for (int i = 0; i < shownCount; i++)
             {
                 Text relatedTermsText_new = diduMeanObjs[i].GetComponent<Text>();
-                relatedTermsText_new.text = string.Empty;
-                relatedTermsText_new.text = ((didumean[i].ToUpper())).ToString();
+                relatedTermsText_new.text = didumean[i].ToUpper();
             }
 
         }
@@ -255,7 +254,7 @@ public class OnSubmit : MonoBehaviour
         }
         // Only the first matches are shown; slots beyond the result count are hidden.
         int shownCount = 3;
-        if (results.Count < 3) { shownCount = results.Count; }
+        if (results.Count < shownCount) { shownCount = results.Count; }
         for (int i = 0; i < shownCount; i++)
         {
             relatimeRealted[i].SetActive(true);
@@ -273,10 +272,10 @@ public class OnSubmit : MonoBehaviour
     {
         // Runs every frame so the related-terms block sits 10 units below the result text as it
         // grows.
-        float resultY = ((srchresult.transform.GetComponent<RectTransform>().localPosition).y);
+        float resultY = srchresult.transform.GetComponent<RectTransform>().localPosition.y;
         RectTransform resultRect = srchresult.transform.GetComponent<RectTransform>();
         float resultHeight = resultRect.rect.height;
-        relatedterms.transform.GetComponent<RectTransform>().localPosition = new Vector2(316, (resultY - (resultHeight + 10f)));
+        relatedterms.transform.GetComponent<RectTransform>().localPosition = new Vector2(316, resultY - (resultHeight + 10f));
     }
 
     public void LoadScene(string sceneName)
@@ -291,9 +290,6 @@ public class OnSubmit : MonoBehaviour
         while(!operation.isDone)
         {
             loading.SetActive(true);
-            // Unity reports progress up to 0.9 before activation, so dividing by 0.9 maps it to
-            // 0..1.
-            float progress = Mathf.Clamp01(operation.progress / 0.9f);
             Text _loading = loading.GetComponentInChildren<Text>();
             _loading.text = "Loading...";
             yield return null;

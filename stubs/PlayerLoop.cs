@@ -59,7 +59,6 @@ namespace UnityEngine
                 string scene = pendingScene;
                 pendingScene = null;
                 LoadScene(scene);
-                pendingLoad.progress = 1f;
                 pendingLoad.isDone = true;
             }
             foreach (MonoBehaviour b in behaviours.ToList())

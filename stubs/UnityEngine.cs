@@ -121,7 +121,6 @@ namespace UnityEngine
     public class AsyncOperation
     {
         public bool isDone { get; internal set; }
-        public float progress { get; internal set; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -196,11 +195,6 @@ namespace UnityEngine
 
         /// <summary>As Unity's int overload: max is excluded.</summary>
         public static int Range(int min, int max) { return random.Next(min, max); }
-    }
-
-    public static class Mathf
-    {
-        public static float Clamp01(float value) { return Math.Max(0f, Math.Min(1f, value)); }
     }
 
     public static class Debug
